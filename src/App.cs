@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace TestesAprendizadoBD
+{
+	public class App : Application   //Classe que o aplicativo inicia
+	{
+		public App()
+		{
+			MainPage = new MainPage();
+		}
+	}
+}

@@ -1,0 +1,94 @@
+// Testes de cada ação da tela, pelo App na plataforma stand-in, cada um com o seu próprio banco
+using System;
+using System.IO;
+using Plataforma;
+using TestesAprendizadoBD;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Testes
+{
+    public class TestesTela
+    {
+        static TestesTela() => Telefone.Iniciar();
+
+        bool resposta;   //Resposta dada ao próximo alerta de dois botões
+        readonly Tela tela;
+
+        public TestesTela()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
+            Telefone.Responder = alerta => resposta;
+            Telefone.UltimoAlerta = null;
+            tela = new Tela(new App());
+        }
+
+        static Tela Reiniciar() => new Tela(new App());   //Um novo início do App lê o mesmo arquivo
+
+        [Fact]
+        public void AdicionarGuardaOItemDesmarcado()
+        {
+            tela.Adicionar("Milk");
+
+            var esperado = new[] { ("Milk", "unchecked.png", Color.Black) };
+            Assert.Equal(esperado, tela.Linhas());
+            Assert.Equal("", tela.Entrada.Text);
+            Assert.Equal(esperado, Reiniciar().Linhas());
+        }
+
+        [Fact]
+        public void AdicionarSemNomeMostraErroENaoGuarda()
+        {
+            tela.Adicionar("");
+
+            Assert.Equal("Error", Telefone.UltimoAlerta?.Title);
+            Assert.Empty(tela.Linhas());
+            Assert.Empty(Reiniciar().Linhas());
+        }
+
+        [Fact]
+        public void TocarUmaLinhaPerguntaEExcluiSoEla()
+        {
+            tela.Adicionar("Milk");
+            tela.Adicionar("Bread");
+
+            tela.Tocar(1);
+            Assert.Equal("Delete", Telefone.UltimoAlerta?.Title);
+            Assert.Equal(2, tela.Linhas().Count);
+
+            resposta = true;
+            tela.Tocar(1);
+            Assert.Equal("Bread", Assert.Single(tela.Linhas()).Texto);
+            Assert.Equal("Bread", Assert.Single(Reiniciar().Linhas()).Texto);
+        }
+
+        [Fact]
+        public void MarcarAlternaEGuardaOEstado()
+        {
+            tela.Adicionar("Milk");
+
+            tela.Marcar(1);
+            Assert.Equal(("Milk", "checked.png", Color.LightGray), Assert.Single(Reiniciar().Linhas()));
+
+            tela.Marcar(1);
+            Assert.Equal(("Milk", "unchecked.png", Color.Black), Assert.Single(tela.Linhas()));
+            Assert.Equal(("Milk", "unchecked.png", Color.Black), Assert.Single(Reiniciar().Linhas()));
+        }
+
+        [Fact]
+        public void ExcluirTodosPerguntaEEsvazia()
+        {
+            tela.Adicionar("Milk");
+            tela.Adicionar("Bread");
+
+            tela.Clicar("Delete all");
+            Assert.Equal("Delete", Telefone.UltimoAlerta?.Title);
+            Assert.Equal(2, tela.Linhas().Count);
+
+            resposta = true;
+            tela.Clicar("Delete all");
+            Assert.Empty(tela.Linhas());
+            Assert.Empty(Reiniciar().Linhas());
+        }
+    }
+}
