@@ -20,7 +20,7 @@ namespace Testes
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
             Telefone.Responder = alerta => resposta;
             Telefone.UltimoAlerta = null;
-            tela = new Tela(new App());
+            tela = Reiniciar();
         }
 
         static Tela Reiniciar() => new Tela(new App());   //Um novo início do App lê o mesmo arquivo

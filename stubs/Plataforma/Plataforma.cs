@@ -25,7 +25,7 @@ namespace Plataforma
             DependencyService.Register<ISystemResourcesProvider, RecursosSistema>();
             MessagingCenter.Subscribe<Page, AlertArguments>(assinante, Page.AlertSignalName, (pagina, alerta) =>
             {
-                Console.WriteLine($"[{alerta.Title}] {alerta.Message} ({alerta.Accept}/{alerta.Cancel})");
+                Console.WriteLine($"[{alerta.Title}] {alerta.Message} ({string.Join("/", alerta.Accept, alerta.Cancel).Trim('/')})");
                 UltimoAlerta = alerta;
                 alerta.SetResult(alerta.Accept != null && Responder(alerta));
             });
