@@ -16,10 +16,11 @@ string linha;
 while ((linha = Console.ReadLine()) != null)
 {
     string[] partes = linha.Trim().Split(' ', 2);
-    int.TryParse(partes.Length > 1 ? partes[1] : "", out int n);
+    string resto = partes.Length > 1 ? partes[1] : "";
+    int.TryParse(resto, out int n);
     switch (partes[0])
     {
-        case "add": tela.Adicionar(partes.Length > 1 ? partes[1] : ""); break;
+        case "add": tela.Adicionar(resto); break;
         case "tap": tela.Tocar(n); break;
         case "check": tela.Marcar(n); break;
         case "clear": tela.Clicar("Delete all"); break;
