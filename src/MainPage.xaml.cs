@@ -20,7 +20,7 @@ namespace TestesAprendizadoBD
 			if (await DisplayAlert("Delete", "Do you want to remove the item?", "Yes", "No"))
 			{
 				ItemCompras item = (ItemCompras)e.Item;
-				BancoDados banco = new BancoDados();
+				using BancoDados banco = new BancoDados();
 				banco.Excluir(item);
 				lista = banco.Consulta();
 				Lista.ItemsSource = lista;
@@ -29,7 +29,7 @@ namespace TestesAprendizadoBD
 
 		private void ConsultarBD()
 		{
-			BancoDados banco = new BancoDados();
+			using BancoDados banco = new BancoDados();
 			lista = banco.Consulta();
 			Lista.ItemsSource = lista;
 		}
@@ -43,7 +43,7 @@ namespace TestesAprendizadoBD
 				item.Descricao = descrName.Text;
 				item.ChkBox = "unchecked.png";
 				item.TxtCor = "Black";
-				BancoDados banco = new BancoDados();
+				using BancoDados banco = new BancoDados();
 				banco.Cadastrar(item);
 				lista = banco.Consulta();
 				Lista.ItemsSource = lista;
@@ -57,7 +57,7 @@ namespace TestesAprendizadoBD
 		{
 			if (await DisplayAlert("Delete", "Do you really want to remove all itens from the list? PS: if you want to remove only one item, just click on it.", "Yes", "No"))
 			{
-				BancoDados banco = new BancoDados();
+				using BancoDados banco = new BancoDados();
 				banco.ExcluirTodos();
 				lista = banco.Consulta();
 				Lista.ItemsSource = lista;
@@ -84,7 +84,7 @@ namespace TestesAprendizadoBD
 			}
 			// After every change the list is re-read and ItemsSource reassigned, because a List
 			// raises no change notifications for the ListView.
-			BancoDados banco = new BancoDados();
+			using BancoDados banco = new BancoDados();
 			banco.Atualizar(item);
 			lista = banco.Consulta();
 			Lista.ItemsSource = lista;

@@ -1,8 +1,10 @@
 // Testes de cada ação da tela, pelo App na plataforma stand-in, cada um com o seu próprio banco
 using System;
 using System.IO;
+using System.Linq;
 using Plataforma;
 using TestesAprendizadoBD;
+using TestesAprendizadoBD.Banco;
 using Xamarin.Forms;
 using Xunit;
 
@@ -25,6 +27,9 @@ namespace Testes
 
         static Tela Reiniciar() => new Tela(new App());   //Um novo início do App lê o mesmo arquivo
 
+        // Os descritores do processo que ainda apontam para o arquivo do banco: conexões não fechadas
+        static int Abertos() => Directory.GetFiles("/proc/self/fd").Count(fd => new FileInfo(fd).LinkTarget == DependencyService.Get<ICaminho>().GetPath("database.sqlite"));
+
         [Fact]
         public void AdicionarGuardaOItemDesmarcado()
         {
@@ -33,6 +38,7 @@ namespace Testes
             var esperado = new[] { ("Milk", "unchecked.png", Color.Black) };
             Assert.Equal(esperado, tela.Linhas());
             Assert.Equal("", tela.Entrada.Text);
+            Assert.Equal(0, Abertos());
             Assert.Equal(esperado, Reiniciar().Linhas());
         }
 
@@ -59,6 +65,7 @@ namespace Testes
             resposta = true;
             tela.Tocar(1);
             Assert.Equal("Bread", Assert.Single(tela.Linhas()).Texto);
+            Assert.Equal(0, Abertos());
             Assert.Equal("Bread", Assert.Single(Reiniciar().Linhas()).Texto);
         }
 
@@ -72,6 +79,7 @@ namespace Testes
 
             tela.Marcar(1);
             Assert.Equal(("Milk", "unchecked.png", Color.Black), Assert.Single(tela.Linhas()));
+            Assert.Equal(0, Abertos());
             Assert.Equal(("Milk", "unchecked.png", Color.Black), Assert.Single(Reiniciar().Linhas()));
         }
 
@@ -88,6 +96,7 @@ namespace Testes
             resposta = true;
             tela.Clicar("Delete all");
             Assert.Empty(tela.Linhas());
+            Assert.Equal(0, Abertos());
             Assert.Empty(Reiniciar().Linhas());
         }
     }

@@ -1,10 +1,11 @@
 using SQLite;
+using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
 
 namespace TestesAprendizadoBD.Banco
 {
-    class BancoDados   //Classe do banco de dados
+    class BancoDados : IDisposable   //Classe do banco de dados
     {
         SQLiteConnection _con; //Estabeleça a conexão com o Banco de Dados
 
@@ -45,6 +46,11 @@ namespace TestesAprendizadoBD.Banco
         public void Atualizar(ItemCompras itemCompra) //Função para atualizar os registros no Banco de Dados 
         {
             _con.Update(itemCompra);
+        }
+
+        public void Dispose() //Fecha a conexão com o arquivo do banco de dados
+        {
+            _con.Dispose();
         }
     }
 
