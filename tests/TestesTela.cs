@@ -28,7 +28,11 @@ namespace Testes
         static Tela Reiniciar() => new Tela(new App());   //Um novo início do App lê o mesmo arquivo
 
         // Os descritores do processo que ainda apontam para o arquivo do banco: conexões não fechadas
-        static int Abertos() => Directory.GetFiles("/proc/self/fd").Count(fd => new FileInfo(fd).LinkTarget == DependencyService.Get<ICaminho>().GetPath("database.sqlite"));
+        static int Abertos()
+        {
+            string arquivo = DependencyService.Get<ICaminho>().GetPath("database.sqlite");
+            return Directory.GetFiles("/proc/self/fd").Count(fd => new FileInfo(fd).LinkTarget == arquivo);
+        }
 
         [Fact]
         public void AdicionarGuardaOItemDesmarcado()
